@@ -550,15 +550,11 @@ namespace Telbetec.JournalAnalyzerHU
 							this.payment.other.name,
 							this.MainCurrency
 						);
-						String value;
-						// For a forint receipt the local equivalent has trailing zeros and
-						// separators removed before printing; this trim also strips zeros of whole
-						// numbers, e.g. "1500" becomes "15". Note main may be null here if CFT was
-						// absent.
-						if (JournalData.IsEur(this.payment.cash))
-							value = this.payment.other.main;
-						else
-							value = this.payment.other.main.TrimEnd('0', '.', ',');
+						// For a forint receipt a zero decimal part of the local equivalent is dropped,
+						// e.g. "1 500,00" prints as "1 500"; without CFT the line has no value.
+						String value = this.payment.other.main;
+						if (!JournalData.IsEur(this.payment.cash) && !String.IsNullOrEmpty(value))
+							value = System.Text.RegularExpressions.Regex.Replace(value, "[,.]0*$", String.Empty);
 
 						sb.Append(JournalData.FormatLineTextValue(text, value, this.MainCurrency));
 

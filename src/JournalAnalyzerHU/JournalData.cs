@@ -39,10 +39,6 @@ namespace Telbetec.JournalAnalyzerHU
 					return String.Empty;
 			}
 
-			// Strings shorter than four characters need no grouping, so they are returned as they
-			// are, without the comma swap.
-			if (value.Length < 4) return value;
-
 			Boolean hasPoint = false;
 			Boolean retNeagtive = value[0] == '-';
 			String number = value;
@@ -187,6 +183,10 @@ namespace Telbetec.JournalAnalyzerHU
 			DateTime time = DateTime.ParseExact(dt[1], "HH:mm:ss", null);
 			return date + time.TimeOfDay;
 		}
+
+		/// <summary>First and last date of every entry parsed so far, see JrnItem.</summary>
+		internal static DateTime? MinDate { get { return JrnItem.MinDate; } }
+		internal static DateTime? MaxDate { get { return JrnItem.MaxDate; } }
 
 		public JournalData()
 		{

@@ -93,7 +93,7 @@ namespace Telbetec.Utils
 			{
 				case ePathMode.Default:			return "%CommonApplicationData%";
 				case ePathMode.CommonAppDataPath: return @"%CommonApplicationData%";
-				case ePathMode.CfgPath:			return "%cfg%";
+				case ePathMode.CfgPath:			return "%cfgfile%";
 				case ePathMode.ExcutablePath:	return "%apppath%";
 				case ePathMode.UserAppDataPath: return @"%ApplicationData%";
 				case ePathMode.MyDocPath:		return @"%MyDocuments%";

@@ -17,7 +17,7 @@ namespace Telbetec.JournalAnalyzerHU
 	{
 		private IList<IJrnItemsList> entries;
 		private ISearchRequest request;
-		private readonly SearchDlg searchDlg = new SearchDlg();
+		internal readonly SearchDlg searchDlg = new SearchDlg();
 
 		public MainDlg()
 		{

@@ -16,7 +16,6 @@ namespace Telbetec.JournalAnalyzerHU
 	internal partial class MainDlg : Form
 	{
 		private IList<IJrnItemsList> entries;
-		private ISearchRequest request;
 		internal readonly SearchDlg searchDlg = new SearchDlg();
 
 		public MainDlg()
@@ -36,9 +35,17 @@ namespace Telbetec.JournalAnalyzerHU
 			E.Translations.MyLang.Translate(aboutMenuItem, "AboutMenu");
 		}
 
-		private void ShowError(Exception ex)
+		/// <summary>Runs the action, showing an error that reaches the window in a message box.</summary>
+		private void Run(Action action)
 		{
-			MessageBox.Show(this, ex.Message, E.Translations.MyLang.Error, MessageBoxButtons.OK, MessageBoxIcon.Error);
+			try
+			{
+				action();
+			}
+			catch (Exception ex)
+			{
+				MessageBox.Show(this, ex.Message, E.Translations.MyLang.Error, MessageBoxButtons.OK, MessageBoxIcon.Error);
+			}
 		}
 
 		#region Journal
@@ -48,17 +55,8 @@ namespace Telbetec.JournalAnalyzerHU
 			using (FolderBrowserDialog dlg = new FolderBrowserDialog())
 			{
 				dlg.Description = E.Translations.MyLang.SelectFolder;
-				if (dlg.ShowDialog(this) != DialogResult.OK)
-					return;
-
-				try
-				{
-					LoadFolder(dlg.SelectedPath);
-				}
-				catch (Exception ex)
-				{
-					ShowError(ex);
-				}
+				if (dlg.ShowDialog(this) == DialogResult.OK)
+					Run(() => LoadFolder(dlg.SelectedPath));
 			}
 		}
 
@@ -100,7 +98,6 @@ namespace Telbetec.JournalAnalyzerHU
 			progress.Finished();
 
 			this.entries = journal.GetList();
-			this.request = null;
 			FillGrid(entriesGrid, typeof(IJrnItemsList), this.entries);
 			searchDlg.SetDateRange(JournalData.MinDate, JournalData.MaxDate);
 			exportMenuItem.Enabled = findMenuItem.Enabled = findNextMenuItem.Enabled = true;
@@ -151,17 +148,8 @@ namespace Telbetec.JournalAnalyzerHU
 			using (SaveFileDialog dlg = new SaveFileDialog())
 			{
 				dlg.Filter = E.Translations.MyLang.ExportFilter + "|*.txt";
-				if (dlg.ShowDialog(this) != DialogResult.OK)
-					return;
-
-				try
-				{
-					ExportList(dlg.FileName);
-				}
-				catch (Exception ex)
-				{
-					ShowError(ex);
-				}
+				if (dlg.ShowDialog(this) == DialogResult.OK)
+					Run(() => ExportList(dlg.FileName));
 			}
 		}
 
@@ -193,7 +181,7 @@ namespace Telbetec.JournalAnalyzerHU
 
 		private void FindNextMenuItem_Click(Object sender, EventArgs e)
 		{
-			ShowFound(Find(this.request, true));
+			ShowFound(Find(searchDlg, true));
 		}
 
 		private void ShowFound(Boolean found)
@@ -209,10 +197,9 @@ namespace Telbetec.JournalAnalyzerHU
 		/// </summary>
 		internal Boolean Find(ISearchRequest value, Boolean next)
 		{
-			if (Object.ReferenceEquals(value, null) || value.EmptyValue)
+			if (value.EmptyValue)
 				return true;
 
-			this.request = value;
 			Int32 row = 0, position = 0;
 			if (next && entriesGrid.CurrentRow != null)
 			{

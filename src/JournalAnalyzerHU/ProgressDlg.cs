@@ -51,7 +51,7 @@ namespace Telbetec.JournalAnalyzerHU
 
 		public void Report(Int32 position)
 		{
-			progressBar.Value = Math.Min(position, progressBar.Maximum);
+			progressBar.Value = position;
 			Application.DoEvents();
 		}
 

@@ -117,7 +117,7 @@ namespace Telbetec.Utils
 
 			SInitPath();
 			this.fileName = Path.GetFullPath(AdvEnviroment.ExpandPath(fileName));
-			if (!object.ReferenceEquals(PrgCfg, null) && string.Compare(this.fileName, PrgCfg.cfgPath, true) == 0)
+			if (!object.ReferenceEquals(PrgCfg, null) && string.Compare(this.fileName, PrgCfg.fileName, true) == 0)
 			{
 				throw new ArgumentException("Can not open root configuration file in this mode!");
 			}
@@ -202,7 +202,7 @@ namespace Telbetec.Utils
 			string key, data;
 			if (SplitLine(line, out key, out data))
 			{
-				config.Add(key.ToLower(), data);
+				config[key.ToLower()] = data;
 			}
 		}
 		
@@ -211,7 +211,7 @@ namespace Telbetec.Utils
 			if (!string.IsNullOrEmpty(input) && !input.StartsWith(";") && !input.StartsWith("#"))
 			{
 				int i = input.IndexOf('=');
-				if (i > 1)
+				if (i > 0)
 				{
 					key = input.Substring(0, i);
 					data = input.Substring(i + 1);
@@ -254,7 +254,7 @@ namespace Telbetec.Utils
 					{
 						return res;
 					}
-					return Path.Combine(GetFolder(relativePath), res);
+					return Path.Combine(relativePath == ePathMode.CfgPath ? cfgPath : GetFolder(relativePath), res);
 				}
 			}
 

@@ -224,7 +224,7 @@ namespace Telbetec.Utils
 			if (ReferenceEquals(lines, null)) { return -1; }
 			if (lines.Count < 1) { return 0; }
 
-			using (StreamWriter output = new StreamWriter(NewWriteFile()))
+			using (StreamWriter output = new StreamWriter(NewWriteFile(), System.Text.Encoding.UTF8))
 			{
 				try
 				{

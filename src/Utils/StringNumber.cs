@@ -121,7 +121,7 @@ namespace Telbetec.Utils
     public bool Equals (uint   other) { return value.Equals((string)Get(other)); }
 
     #region Converters
-    public static implicit operator string (StringNumber value) { return value.value; }
+    public static implicit operator string (StringNumber value) { return ReferenceEquals (value, null) ? null : value.value; }
     public static implicit operator StringNumber (string value) { return StringNumber.Get (value); }
     #endregion Converters
 

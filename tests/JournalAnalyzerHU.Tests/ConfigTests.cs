@@ -17,6 +17,7 @@ namespace Telbetec.JournalAnalyzerHU.Tests
 		{
 			string file = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName(), "test.cfg");
 			string exePath = Path.Combine(Path.GetDirectoryName(Application.ExecutablePath), "data.txt");
+			string cfgDir = Path.GetDirectoryName(file);
 
 			using (RWCfg cfg = new RWCfg(file))
 			{
@@ -25,7 +26,9 @@ namespace Telbetec.JournalAnalyzerHU.Tests
 				cfg["Name"] = "new";
 				cfg["Other"] = "2";
 				cfg.SetPath("Data", exePath);
-				Assert.Equal(4, cfg.Save());
+				cfg.SetPath("Relative", cfgDir + @"\rel.txt", MyCfg.ePathMode.CfgPath);
+				cfg.SetPath("Marked", cfgDir + @"\rel.txt", true, MyCfg.ePathMode.CfgPath);
+				Assert.Equal(6, cfg.Save());
 			}
 
 			string[] lines = File.ReadAllLines(file);
@@ -35,8 +38,10 @@ namespace Telbetec.JournalAnalyzerHU.Tests
 			MyCfg read = new MyCfg(file);
 			Assert.Equal("new", read["name"]);
 			Assert.Equal(exePath, read.GetPath("Data"));
+			Assert.Equal(Path.Combine(cfgDir, "rel.txt"), read.GetPath("Relative", MyCfg.ePathMode.CfgPath));
+			Assert.Equal(Path.Combine(cfgDir, "rel.txt"), read.GetPath("Marked"));
 			File.AppendAllText(file, "Added=yes\n");
-			Assert.Equal(4, read.Reload());
+			Assert.Equal(6, read.Reload());
 			Assert.Equal("yes", read["Added"]);
 		}
 

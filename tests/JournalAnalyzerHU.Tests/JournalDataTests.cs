@@ -83,6 +83,7 @@ namespace Telbetec.JournalAnalyzerHU.Tests
 			Assert.Equal(new[] { "A=100", "B=23", MyLang.TaxSum + "=123" }, Values(list[0]));
 			Assert.Equal("123", list[0].Amount);
 			Assert.Equal(MyLang.NumValue_PosInf, list[1].Amount);
+			Assert.False(Telbetec.Utils.StringNumber.Get("123").Equals(String.Empty));
 		}
 
 		[Fact]

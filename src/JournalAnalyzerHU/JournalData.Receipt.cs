@@ -31,7 +31,7 @@ namespace Telbetec.JournalAnalyzerHU
 					this.mc = mc;
 				}
 
-				#region IRceiptItem
+				#region IReceiptItem
 
 				[E.Translations.DisplayTranslationName("ItemOperation")]
 				public String Operation { get; private set; }
@@ -201,7 +201,7 @@ namespace Telbetec.JournalAnalyzerHU
 			{
 				public String cash;
 				public String card;
-				public String chegue;
+				public String cheque;
 				public ForeignPay other;
 			}
 
@@ -361,7 +361,7 @@ namespace Telbetec.JournalAnalyzerHU
 							this.data.Add(new NamedValue(E.Translations.MyLang.MainCurrencyCard, node.InnerText));
 							break;
 						case "FM3":
-							this.payment.chegue = JournalData.FormatNumber(node.InnerText, true);
+							this.payment.cheque = JournalData.FormatNumber(node.InnerText, true);
 							this.data.Add(new NamedValue(E.Translations.MyLang.MainCurrencyOther, node.InnerText));
 							break;
 						case "FMV":
@@ -529,10 +529,10 @@ namespace Telbetec.JournalAnalyzerHU
 						);
 					}
 
-					if (!String.IsNullOrEmpty(this.payment.chegue))
+					if (!String.IsNullOrEmpty(this.payment.cheque))
 					{
 						sb.Append(
-							JournalData.FormatLineTextValue("UTALVÁNY:", JournalData.FormatNumber(this.payment.chegue), this.MainCurrency)
+							JournalData.FormatLineTextValue("UTALVÁNY:", JournalData.FormatNumber(this.payment.cheque), this.MainCurrency)
 						);
 					}
 

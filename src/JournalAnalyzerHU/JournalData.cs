@@ -40,9 +40,9 @@ namespace Telbetec.JournalAnalyzerHU
 			}
 
 			Boolean hasPoint = false;
-			Boolean retNeagtive = value[0] == '-';
+			Boolean negative = value[0] == '-';
 			String number = value;
-			if (retNeagtive)
+			if (negative)
 			{
 				if (value.Length < 2) return value;
 				number = value.Substring(1);
@@ -77,7 +77,7 @@ namespace Telbetec.JournalAnalyzerHU
 				number = number.Insert(charPos, " ");
 			}
 
-			if (retNeagtive)
+			if (negative)
 			{
 				return String.Format("-{0}", number.Replace('.', ','));
 			}
@@ -103,8 +103,8 @@ namespace Telbetec.JournalAnalyzerHU
 			if (String.IsNullOrEmpty(tmp) || tmp == "." || tmp == "," || value.Length < 2)
 				return value;
 
-			Boolean retNeagtive = value[0] == '-';
-			if (retNeagtive)
+			Boolean negative = value[0] == '-';
+			if (negative)
 				return value.Substring(1);
 			else
 				return "-" + value;
@@ -331,7 +331,7 @@ namespace Telbetec.JournalAnalyzerHU
 				}
 			}
 
-			#region IJournItem
+			#region IJrnItemsList
 
 			[E.Translations.DisplayTranslationName("Date")]
 			public DateTime Date { get; private set; }
@@ -447,7 +447,7 @@ namespace Telbetec.JournalAnalyzerHU
 
 			public abstract Object GetDetails();
 			
-			#endregion // IJournItem
+			#endregion // IJrnItemsList
 
 			#region IReceiptItem
 

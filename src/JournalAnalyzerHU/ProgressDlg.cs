@@ -29,16 +29,16 @@ namespace Telbetec.JournalAnalyzerHU
 		#region ISimpleProgress
 
 		/// <summary>Starts a step of the running work under a new caption.</summary>
-		public void Start(Boolean alowAbort, String message)
+		public void Start(Boolean allowAbort, String message)
 		{
 			this.Text = message;
 			actionButton.Text = E.Translations.MyLang.Abort;
-			actionButton.Enabled = alowAbort;
+			actionButton.Enabled = allowAbort;
 			Refresh();
 		}
 
 		/// <summary>Starts new work of maxCount steps, clearing the earlier errors and abort.</summary>
-		public void Start(Boolean alowAbort, String message, Int32 maxCount)
+		public void Start(Boolean allowAbort, String message, Int32 maxCount)
 		{
 			finished = false;
 			ClearAbort();
@@ -46,7 +46,7 @@ namespace Telbetec.JournalAnalyzerHU
 			resultLabel.Text = String.Empty;
 			progressBar.Maximum = maxCount;
 			progressBar.Value = 0;
-			Start(alowAbort, message);
+			Start(allowAbort, message);
 		}
 
 		public void Report(Int32 position)

@@ -11,14 +11,14 @@ namespace Telbetec.Translations
 	/// </summary>
 	static class MyLang
 	{
-		/// <summary>Falback translations</summary>
-		public static Dictionary<string, string> buildInTexts = null;
+		/// <summary>Fallback translations</summary>
+		public static Dictionary<string, string> builtInTexts = null;
 
 		public static IMySubst Language { get; private set; }
 
 		/// <summary>
 		/// Returns the language file's text when it has a non-empty value; otherwise the built-in
-		/// default is recorded in buildInTexts so later lookups by the same name find it, and is
+		/// default is recorded in builtInTexts so later lookups by the same name find it, and is
 		/// returned unchanged.
 		/// </summary>
 		private static string TranslateStr(string name, string orgValue)
@@ -38,9 +38,9 @@ namespace Telbetec.Translations
 			if (string.IsNullOrEmpty(name)) return;
 			name = name.ToLower();
 
-			if (ReferenceEquals(buildInTexts, null)) { buildInTexts = new Dictionary<string, string>();}
-			if (buildInTexts.ContainsKey(name)) { buildInTexts[name] = value; }
-			else { buildInTexts.Add(name, value); }
+			if (ReferenceEquals(builtInTexts, null)) { builtInTexts = new Dictionary<string, string>();}
+			if (builtInTexts.ContainsKey(name)) { builtInTexts[name] = value; }
+			else { builtInTexts.Add(name, value); }
 		}
 
 		/// <summary>
@@ -54,14 +54,14 @@ namespace Telbetec.Translations
 				ctrl.Text = Language[name];
 				return;
 			}
-			else if (ReferenceEquals(buildInTexts, null) || string.IsNullOrEmpty(name))
+			else if (ReferenceEquals(builtInTexts, null) || string.IsNullOrEmpty(name))
         {
 				return;
 			}
 			name = name.ToLower();
-			if (buildInTexts.ContainsKey(name))
+			if (builtInTexts.ContainsKey(name))
 			{
-				ctrl.Text = buildInTexts[name];
+				ctrl.Text = builtInTexts[name];
 				return;
 			}
 		}
@@ -77,14 +77,14 @@ namespace Telbetec.Translations
 				menu.Text = Language[name];
 				return;
 			}
-			else if (ReferenceEquals(buildInTexts, null) || string.IsNullOrEmpty(name))
+			else if (ReferenceEquals(builtInTexts, null) || string.IsNullOrEmpty(name))
 			{
 				return;
 			}
 			name = name.ToLower();
-			if (buildInTexts.ContainsKey(name))
+			if (builtInTexts.ContainsKey(name))
 			{
-				menu.Text = buildInTexts[name];
+				menu.Text = builtInTexts[name];
 				return;
 			}
 		}
@@ -93,10 +93,10 @@ namespace Telbetec.Translations
 		/// Wraps the optional language file. If the file cannot be opened, src stays null and every
 		/// lookup falls through to the built-in defaults.
 		/// </summary>
-		class LangFalback : IMySubst
+		class LangFallback : IMySubst
 		{
 			IMySubst src = null;			
-			public LangFalback()
+			public LangFallback()
 			{
 				try
 				{
@@ -107,7 +107,7 @@ namespace Telbetec.Translations
 					src = null;
 				}
 			}
-			#region ILanguage Members
+			#region IMySubst Members
 			/// <summary>
 			/// Lookup order is the language file, then the built-in defaults, then the key itself,
 			/// so a caller always gets a non-null string when the key is non-null.
@@ -127,12 +127,12 @@ namespace Telbetec.Translations
 						}
 					}
 					
-					if (ReferenceEquals(buildInTexts, null) || string.IsNullOrEmpty(key))
+					if (ReferenceEquals(builtInTexts, null) || string.IsNullOrEmpty(key))
 					{
 						return key;
 					}
 					string _key = key.ToLower();
-					return buildInTexts.ContainsKey(_key) ? buildInTexts[_key] : key;
+					return builtInTexts.ContainsKey(_key) ? builtInTexts[_key] : key;
 				}
 			}
 			/// <summary>
@@ -157,9 +157,9 @@ namespace Telbetec.Translations
 		/// </summary>
 		static MyLang()
 		{
-			buildInTexts = null;
+			builtInTexts = null;
 
-			Language = new LangFalback();
+			Language = new LangFallback();
 
 			ApplicationName			= TranslateStr("MainCaption",		ApplicationName);
 			Error					= TranslateStr("Error",				Error);

@@ -5,11 +5,11 @@ namespace Telbetec.Utils.Processing
   interface ISimpleProgress
   {
     /// <summary>
-    /// The maxCount overload allows positional progress through Report; alowAbort decides whether
+    /// The maxCount overload allows positional progress through Report; allowAbort decides whether
     /// Aborted may become true.
     /// </summary>
-    void Start (bool alowAbort, string message);
-    void Start (bool alowAbort, string message, int maxCount);
+    void Start (bool allowAbort, string message);
+    void Start (bool allowAbort, string message, int maxCount);
     void Report (int position);
     void Next ();
     void SetError (Exception ex);

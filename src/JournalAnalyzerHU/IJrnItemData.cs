@@ -30,16 +30,16 @@ namespace Telbetec.JournalAnalyzerHU
   interface IReportDetails : ISimpleDetails
   {
     [DisplayTranslationName ("FileName")]
-    string FileName { get; }
+    new string FileName { get; }
 
     [DisplayTranslationName ("ReportId")]
     string ReportId { get; }
 
     [DisplayTranslationName ("FilePosition")]
-    string FilePosition { get; }
+    new string FilePosition { get; }
 
     [DisplayTranslationName ("JournalPosition")]
-    string JournalPosition { get; }
+    new string JournalPosition { get; }
   }
 
   /// <summary>
@@ -49,19 +49,19 @@ namespace Telbetec.JournalAnalyzerHU
   interface IReceiptDetails : IReportDetails, ISimpleDetails
   {
     [DisplayTranslationName ("FileName")]
-    string FileName { get; }
+    new string FileName { get; }
 
     [DisplayTranslationName ("ReportId")]
-    string ReportId { get; }
+    new string ReportId { get; }
 
     [DisplayTranslationName ("ReceiptId")]
     string ReceiptId { get; }
 
     [DisplayTranslationName ("FilePosition")]
-    string FilePosition { get; }
+    new string FilePosition { get; }
 
     [DisplayTranslationName ("JournalPosition")]
-    string JournalPosition { get; }
+    new string JournalPosition { get; }
   }
 
   interface IReceiptItem

@@ -420,7 +420,7 @@ namespace Telbetec.JournalAnalyzerHU
 			{
 				get
 				{
-					if (Object.ReferenceEquals(this.payment, null) || !JournalData.IsEur(this.payment.cash))
+					if (!JournalData.IsEur(this.payment.cash))
 						return "Ft";
 					else
 						return "€";
@@ -520,7 +520,7 @@ namespace Telbetec.JournalAnalyzerHU
 					JournalData.FormatLineTextValue("ÖSSZESEN:", JournalData.FormatNumber(this.IntAmountVal), this.MainCurrency)
 				);
 
-				if (!Object.ReferenceEquals(this.payment, null) && !Interrupted)
+				if (!Interrupted)
 				{
 					if (!String.IsNullOrEmpty(this.payment.cash))
 					{
@@ -543,12 +543,11 @@ namespace Telbetec.JournalAnalyzerHU
 						);
 					}
 
-					if (!Object.ReferenceEquals(this.payment.other, null) && !String.IsNullOrEmpty(this.payment.other.value))
+					if (!String.IsNullOrEmpty(this.payment.other.value))
 					{
 						String text = String.Format("KÉSZPÉNZ: {0} {1}",
 							JournalData.FormatNumber(this.payment.other.value),
-							this.payment.other.name,
-							this.MainCurrency
+							this.payment.other.name
 						);
 						// For a forint receipt a zero decimal part of the local equivalent is dropped,
 						// e.g. "1 500,00" prints as "1 500"; without CFT the line has no value.

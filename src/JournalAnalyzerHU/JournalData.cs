@@ -120,8 +120,8 @@ namespace Telbetec.JournalAnalyzerHU
 			if (String.IsNullOrEmpty(text) || text.Length >= lineLength)
 				return text;
 
-			Int32 l1 = (Int32)((lineLength - text.Length) / 2);
-			Int32 l2 = (Int32)(lineLength - text.Length - l1);
+			Int32 l1 = (lineLength - text.Length) / 2;
+			Int32 l2 = lineLength - text.Length - l1;
 
 			return new String(' ', l1) + text + new String(' ', l2) + '\n';
 		}

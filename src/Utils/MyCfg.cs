@@ -160,19 +160,11 @@ namespace Telbetec.Utils
 			{
 				return Load();
 			}
-			#if DEBUG
 			catch (Exception any)
 			{
 				LastError = any;
 				return -1;
 			}
-			#else
-			catch (Exception any)
-			{
-				LastError = any;
-				return -1;
-			}
-			#endif
 		}
 
 		protected virtual int Load()
